@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class AdMobWrapper : MonoBehaviour {
+
+	public AdmobAdAgent m_adMobAdAgentPrefab;
+	public AdmobAdListener m_adMobAdListenerPrefab;
+
+    private static AdMobWrapper m_instance;
+    public static AdMobWrapper Instance {
+        get {
+            return m_instance;
+        }
+    }
+    
+    /// <summary>
+    /// A second wrapper leaves Instance unchanged but still spawns its own agent and listener and
+    /// survives scene loads.
+    /// </summary>
+    private void Awake() {
+        if (m_instance == null) {
+            m_instance = this;
+        }
+
+		Instantiate(m_adMobAdAgentPrefab);
+		Instantiate(m_adMobAdListenerPrefab);
+        DontDestroyOnLoad(this); // Keep alive.
+    }
+
+    public void ShowAds() {
+		AdmobAd.Instance().ShowBannerAd();
+    }
+
+    public void HideAds() {
+		AdmobAd.Instance().HideBannerAd();
+    }
+}

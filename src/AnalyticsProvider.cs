@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AnalyticsProvider : MonoBehaviour
+{
+	public IAnalytics m_analyticsPrefab;
+
+    private static IAnalytics m_analytics;
+
+    /// <summary>
+    /// Null until Awake runs; a later provider's Awake replaces it.
+    /// </summary>
+    public static IAnalytics Analytics {
+        get {
+            return m_analytics;
+        }
+    }
+
+	private void Awake() {
+        m_analytics = (IAnalytics)Instantiate(m_analyticsPrefab);
+    }
+}

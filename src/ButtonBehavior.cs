@@ -1,0 +1,38 @@
+using UnityEngine;
+using System;
+
+public class ButtonBehavior : MonoBehaviour
+{
+    public AudioManager.Sound m_sound = AudioManager.Sound.None;
+
+    public event EventHandler Clicked;
+    public event EventHandler Pressed;
+    public event EventHandler Released;
+
+    private void Start() {
+    }
+
+    private void Update() {
+    }
+
+    /// <summary>
+    /// NGUI sends OnPress and OnClick to this object; each event fires only if it has subscribers.
+    /// </summary>
+    public void OnPress(bool isPressed) {
+        if (isPressed) {
+            if (Pressed != null) {
+                Pressed(this, EventArgs.Empty);
+            }
+        } else {
+            if (Released != null) {
+                Released(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public void OnClick() {
+        if (Clicked != null) {
+            Clicked(this, EventArgs.Empty);
+        }
+    }
+}
