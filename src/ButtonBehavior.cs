@@ -5,9 +5,9 @@ public class ButtonBehavior : MonoBehaviour
 {
     public AudioManager.Sound m_sound = AudioManager.Sound.None;
 
-    public event EventHandler Clicked;
-    public event EventHandler Pressed;
-    public event EventHandler Released;
+    public event System.EventHandler Clicked;
+    public event System.EventHandler Pressed;
+    public event System.EventHandler Released;
 
     private void Start() {
     }

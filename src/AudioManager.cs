@@ -1,0 +1,7 @@
+public class AudioManager
+{
+    public enum Sound
+    {
+        None,
+    }
+}

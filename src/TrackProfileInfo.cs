@@ -1,0 +1,6 @@
+/// <summary>
+/// Payload of ITrackProfileProvider's callbacks.
+/// </summary>
+public class TrackProfileInfo
+{
+}
