@@ -34,10 +34,6 @@ namespace UnityEngine {
         public static Vector3 operator +(Vector3 a, Vector3 b) {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         }
-
-        public override string ToString() {
-            return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
-        }
     }
 
     public struct Quaternion {
