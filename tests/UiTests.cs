@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -98,5 +99,20 @@ public class UiTests : SceneTest
         Assert.Equal(0.3f, panel.alpha);
         Assert.False(probe.m_fogWhileRendering);
         Assert.True(RenderSettings.fog);
+    }
+
+    [Fact]
+    public void ScreenshotClickSavesOne256SquarePng()
+    {
+        AnimalScreenshot screenshot = Add<Camera>().gameObject.AddComponent<AnimalScreenshot>();
+        screenshot.m_renderTexture = new RenderTexture(256, 256, 24);
+        Host.RunFrame(0.1f, false);
+        Assert.Empty(Directory.GetFiles(Application.persistentDataPath, "*.png"));
+        Host.RunFrame(0.1f, true);
+        Host.RunFrame(0.1f, false);
+
+        byte[] png = File.ReadAllBytes(Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*.png")));
+        Assert.Equal(new byte[] { 0, 0, 1, 0, 0, 0, 1, 0 }, png[16..24]);
+        Assert.Equal(1f, screenshot.camera.aspect);
     }
 }
