@@ -44,6 +44,17 @@ public abstract class SceneTest : System.IDisposable
         Add<PlayerDataManager>();
     }
 
+    /// <summary>
+    /// A restart of the program: the profile is loaded again from what was saved.
+    /// </summary>
+    protected static PlayerProfile ReloadProfile()
+    {
+        Host.Clear();
+        AddProfile();
+        Host.RunFrame(0f, false);
+        return PlayerDataManager.instance.currentProfile;
+    }
+
     protected static void AddAnalytics()
     {
         FlurryAnalyticsWrapper wrapper = Host.Prefab("Flurry").AddComponent<FlurryAnalyticsWrapper>();

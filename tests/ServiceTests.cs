@@ -53,12 +53,10 @@ public class ServiceTests : SceneTest
         AddAnalytics();
         Host.RunFrame(0f, false);
         RateMe.GoToRatePage();
-        Host.Clear();
-        AddProfile();
-        Host.RunFrame(0f, false);
+        PlayerProfile profile = ReloadProfile();
 
-        Assert.Equal(RateMeStatusType.Rated, PlayerDataManager.instance.currentProfile.RateMeStatus);
-        Assert.Equal(25, PlayerDataManager.instance.currentProfile.Coins);
+        Assert.Equal(RateMeStatusType.Rated, profile.RateMeStatus);
+        Assert.Equal(25, profile.Coins);
         Assert.Contains("Flurry: event RateMe Choice=Rated", Output);
         Assert.Contains("OpenURL: https://", Output);
     }
@@ -71,12 +69,10 @@ public class ServiceTests : SceneTest
         Host.RunFrame(0f, false);
         RateMe.SetNeverShowAgain();
         RateMe.SetLater();
-        Host.Clear();
-        AddProfile();
-        Host.RunFrame(0f, false);
+        PlayerProfile profile = ReloadProfile();
 
-        Assert.Equal(RateMeStatusType.Never, PlayerDataManager.instance.currentProfile.RateMeStatus);
-        Assert.Equal(0, PlayerDataManager.instance.currentProfile.Coins);
+        Assert.Equal(RateMeStatusType.Never, profile.RateMeStatus);
+        Assert.Equal(0, profile.Coins);
         Assert.Contains("Choice=Never", Output);
         Assert.Contains("Choice=Later", Output);
         Assert.DoesNotContain("OpenURL", Output);
