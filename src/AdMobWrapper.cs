@@ -13,17 +13,17 @@ public class AdMobWrapper : MonoBehaviour {
     }
     
     /// <summary>
-    /// A second wrapper leaves Instance unchanged but still spawns its own agent and listener and
-    /// survives scene loads.
+    /// Only the first wrapper spawns the agent and listener and survives scene loads; a second one
+    /// leaves Instance unchanged.
     /// </summary>
     private void Awake() {
         if (m_instance == null) {
             m_instance = this;
-        }
 
-		Instantiate(m_adMobAdAgentPrefab);
-		Instantiate(m_adMobAdListenerPrefab);
-        DontDestroyOnLoad(this); // Keep alive.
+			Instantiate(m_adMobAdAgentPrefab);
+			Instantiate(m_adMobAdListenerPrefab);
+            DontDestroyOnLoad(this); // Keep alive.
+        }
     }
 
     public void ShowAds() {

@@ -7,7 +7,7 @@ public class AnalyticsProvider : MonoBehaviour
     private static IAnalytics m_analytics;
 
     /// <summary>
-    /// Null until Awake runs; a later provider's Awake replaces it.
+    /// Null until Awake runs; a later provider's Awake keeps the one that survived the scene load.
     /// </summary>
     public static IAnalytics Analytics {
         get {
@@ -16,6 +16,8 @@ public class AnalyticsProvider : MonoBehaviour
     }
 
 	private void Awake() {
-        m_analytics = (IAnalytics)Instantiate(m_analyticsPrefab);
+        if (m_analytics == null) {
+            m_analytics = (IAnalytics)Instantiate(m_analyticsPrefab);
+        }
     }
 }

@@ -20,15 +20,14 @@ public class AnimalFactory : MonoBehaviour {
     }
 
     /// <summary>
-    /// DontDestroyOnLoad runs before the duplicate check, so a second factory persists even though
-    /// its Awake throws.
+    /// A second factory throws before DontDestroyOnLoad, so only the first survives scene loads.
     /// </summary>
     private void Awake() {
-        DontDestroyOnLoad(this);
         if (m_instance != null) {
             throw new UnityException("AnimalFactory.Awake() is called second time");
         }
         m_instance = this;
+        DontDestroyOnLoad(this);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class AnimalScreenshot : MonoBehaviour {
 	{
 		// Aspect 1 makes the projection square whatever the viewport shape.
 		camera.aspect = 1f;
-		camera.rect = new Rect(0f, 0f, 256f, 256f);
+		camera.pixelRect = new Rect(0f, 0f, 256f, 256f);
 	}
 
 	void Update () {

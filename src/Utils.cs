@@ -66,8 +66,9 @@ public class Utils
             return -1;
         }
 
-        // A leading XML declaration is skipped so that the version is read from the root element.
-        if(node.NodeType == XmlNodeType.XmlDeclaration)
+        // A leading XML declaration, comment or document type is skipped so that the version is read
+        // from the root element.
+        while(node.NodeType != XmlNodeType.Element)
         {
             node = node.NextSibling;
             

@@ -91,6 +91,7 @@ public class ServiceTests : SceneTest
     public void AnalyticsSpawnsFlurryAndTracksEvents()
     {
         AddAnalytics();
+        AddAnalytics();
         Host.RunFrame(0f, false);
         IAnalytics analytics = AnalyticsProvider.Analytics;
         analytics.TrackEvent(new PlayGameEvent("bird"));
@@ -127,8 +128,8 @@ public class ServiceTests : SceneTest
         Host.RunFrame(0f, false);
 
         Assert.Same(ads, AdMobWrapper.Instance);
-        Assert.Equal(2, Object.FindObjectsOfType<AdmobAdAgent>().Length);
-        Assert.Equal(2, Object.FindObjectsOfType<AdmobAdListener>().Length);
+        Assert.Single(Object.FindObjectsOfType<AdmobAdAgent>());
+        Assert.Single(Object.FindObjectsOfType<AdmobAdListener>());
         ads.ShowAds();
         Assert.True(AdmobAd.Instance().BannerShown);
         ads.HideAds();

@@ -13,6 +13,7 @@ public class UtilsTests : SceneTest
         Assert.Equal("123.456", Utils.FormatCurrency("123456"));
         Assert.Equal("999", Utils.FormatCurrency("999"));
         Assert.Equal(3, Utils.GetXmlVersion("<?xml version=\"1.0\"?><data version=\"3\"/>"));
+        Assert.Equal(4, Utils.GetXmlVersion("<?xml version=\"1.0\"?><!-- saved --><!DOCTYPE data><data version=\"4\"/>"));
         Assert.Equal(-1, Utils.GetXmlVersion("<data version=\"three\"/>"));
         Assert.Equal(-1, Utils.GetXmlVersion("<data/>"));
         Assert.Equal(-1, Utils.GetXmlVersion("not xml"));

@@ -186,7 +186,7 @@ namespace UnityEngine {
 
     public class Camera : Behaviour {
         public float aspect;
-        public Rect rect;
+        public Rect pixelRect;
         public float orthographicSize;
     }
 
