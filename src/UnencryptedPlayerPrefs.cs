@@ -68,8 +68,7 @@ public class UnencryptedPlayerPrefs : IPlayerPrefs
             return defalutValue;
         }
         string storedValue = PlayerPrefs.GetString(key);
-        string[] array = Unpack(storedValue, DELIMITER);
-        return array;
+        return Unpack(storedValue, DELIMITER);
     }
 
     /// <summary>

@@ -8,15 +8,15 @@ public class Utils
 {
 #region generic
     /// <summary>
-    /// The constraint T2 : T1 makes each cast an upcast that cannot fail; the result is a new list
-    /// and the input is left unchanged.
+    /// The constraint T2 : T1 makes each element convert to T1 without a cast; the result is a new
+    /// list and the input is left unchanged.
     /// </summary>
     public static List<T1> ConvertList<T1, T2>(List<T2> list) where T2: T1
     {
         List<T1> res = new List<T1>();
         foreach(T2 val in list)
         {
-            res.Add((T1)val);
+            res.Add(val);
         }
 
         return res;
