@@ -177,16 +177,16 @@ public class Utils
             throw new ArgumentException("probabilityDistribution cannot be zero length");
         }
 
-        float minRange = 0;
+        float maxRange = 0;
 
         foreach(float val in probabilityDistribution)
         {
-            minRange += val;
+            maxRange += val;
         }
 
         // The pick is proportional to weight, e.g. weights {1, 3} give index 1 about three times
         // in four.
-        float value = UnityEngine.Random.Range(0f, minRange);
+        float value = UnityEngine.Random.Range(0f, maxRange);
         float currentMin = 0;
         float currentMax = 0;
 
